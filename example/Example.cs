@@ -17,7 +17,6 @@ public static class Example
 	// Arguments: the screen's width, height and dpi. Then one command a line on standard input.
 	public static void Main(string[] args)
 	{
-		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		float[] screen = args.Length == 3 ? args.Select(float.Parse).ToArray() : new float[] { 1280, 720, 320 };
 		Build((int)screen[0], (int)screen[1], screen[2]);
 		for (string line; (line = Console.ReadLine()) != null; )
@@ -37,6 +36,7 @@ public static class Example
 	// component, then Start, then runs the first frame.
 	public static void Build(int width, int height, float dpi)
 	{
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		GameObject.scene.Clear();
 		Screen.width = width;
 		Screen.height = height;
