@@ -160,15 +160,18 @@ public class PauseGui : MonoBehaviour
 	
 	public void onClick_Garage()
 	{
-		// Time.timeScale is not reset when a scene loads, so it must go back to 1 before leaving,
-		// or the next scene would stay frozen.
+		// Time.timeScale and AudioListener.pause are not reset when a scene loads, so they must go
+		// back before leaving, or the next scene would stay frozen and silent. Audio stays paused
+		// when the player has muted everything.
 		Time.timeScale=1.0F;	
+		AudioListener.pause=Config.muteAll;
 		Application.LoadLevel("Garage");
 	}
 	
 	public void onClick_Home()
 	{
 		Time.timeScale=1.0F;
+		AudioListener.pause=Config.muteAll;
 		
 		Application.LoadLevel("Menu");
 	}

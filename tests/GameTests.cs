@@ -250,13 +250,14 @@ public class GameTests
 	[Theory]
 	[InlineData("Garage", "Garage")]
 	[InlineData("Home", "Menu")]
-	public void LeavesForTheGarageOrHomeWithTimeRunning(string button, string level)
+	public void LeavesForTheGarageOrHomeWithTimeAndSoundRunning(string button, string level)
 	{
 		Example.Build(1280, 720, 320);
 		Example.Command("tap 10 10");
 		Example.Command("press " + button);
 		Assert.Equal(level, Application.loadedLevelName);
 		Assert.Equal(1.0F, Time.timeScale);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
