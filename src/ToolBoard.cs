@@ -7,7 +7,7 @@ public class ToolBoard : MonoBehaviour {
 	private Rect rectLabelSpeed;
 	private Rect rectImgSpeed;
 	
-	private CarPhysics myAircraft;
+	private CarPhysics myCar;
 	private bool initFont;
 	private int tailleTexte;
 	
@@ -39,7 +39,7 @@ public class ToolBoard : MonoBehaviour {
 		manageMission  = GameObject.Find("Missions").GetComponent<ManageMission>();
 		initFont=false;
 		myGui = (ManageGUI) GameObject.Find ("GuiControl").GetComponent (typeof(ManageGUI));
-		myAircraft = (CarPhysics) GameObject.Find ("Player").GetComponent (typeof(CarPhysics));
+		myCar = (CarPhysics) GameObject.Find ("Player").GetComponent (typeof(CarPhysics));
 		
 		
 		FillFuelCL  = PlayerPrefs.GetFloat("fuel",1.0F);
@@ -90,11 +90,11 @@ public class ToolBoard : MonoBehaviour {
 		// Distance and fuel only advance while driving (Step 1) outside a mission.
 		if(Config.Step != 1 || Config.MissionStep != 0) return;
 		
-		Config.DistanceKM+= Mathf.Abs(myAircraft.Speed) * Time.deltaTime * 0.003F;
+		Config.DistanceKM+= Mathf.Abs(myCar.Speed) * Time.deltaTime * 0.003F;
 		
 		// At a speed of 100 the tank drops 0.025 per second, so a full tank (1.0) empties in 40
 		// seconds. Distance grows by 0.3 km per second at that speed.
-		FillFuelCL -= Mathf.Abs(myAircraft.Speed) * Time.deltaTime * 0.00025F;
+		FillFuelCL -= Mathf.Abs(myCar.Speed) * Time.deltaTime * 0.00025F;
 		if(FillFuelCL <= 0)
 		{
 			// The tank is refilled and saved before LoadingRefuel is called, so the refuel cannot
@@ -119,7 +119,7 @@ public class ToolBoard : MonoBehaviour {
 		
 		
 		GUI.DrawTexture(rectImgSpeed, SpeedTxt);
-		GUI.Label(rectLabelSpeed,((myAircraft.Speed*Config.SpeedAdjust)).ToString("F0")+" km/h","GameLabelSpeed");
+		GUI.Label(rectLabelSpeed,(myCar.Speed*Config.SpeedAdjust).ToString("F0")+" km/h","GameLabelSpeed");
 		
 		if(Config.MissionStep != 0)return;
 		
