@@ -65,7 +65,6 @@ public class ManageGUI : MonoBehaviour
 	{
 		audioClic = GameObject.Find ("ClicButton").audio;
 
-		float py = 0.0F;
 		PlayerPrefs.SetInt("ingame",1);
 
 
@@ -136,13 +135,10 @@ public class ManageGUI : MonoBehaviour
 			pad_40= Mathf.Min (pad_40, 40.0F * pX);
 		}
 		
-		// Mini overrides the sizes outright instead of clamping. Multiplying by 1.0 leaves pX and
-		// pY unchanged, so they keep whatever value the tablet branches or the ratios gave them.
+		// Mini overrides the sizes outright instead of clamping, with pX and pY as the tablet
+		// branches or the ratios left them.
 		if(Config.Mini)
 		{
-			pX *= 1.0F;
-			pY *= 1.0F;
-			
 			size_Pad = 204.0F * pX;
 			size_OneBTX = 80.0F * pX;
 			size_CameraX = 60.0F*pX;
@@ -156,8 +152,8 @@ public class ManageGUI : MonoBehaviour
 		}
 
 		// left right pad
-		float pf =size_Pad * 1.4F;
-		float pfX2 = pf/3;
+		float padLength =size_Pad * 1.4F;
+		float padThickness = padLength/3;
 
 		guiLeftPad = (GUITexture)GameObject.Find("LeftPad").GetComponent(typeof(GUITexture));
 		padLeftPad = (GuiPadVertical)GameObject.Find("LeftPad").GetComponent(typeof(GuiPadVertical));
@@ -167,23 +163,23 @@ public class ManageGUI : MonoBehaviour
 		// steering controls move to the left.
 		if(Config.leftHand)
 		{
-			pos = Screen.width - pfX2 - (pad_32+pad_8);
+			pos = Screen.width - padThickness - (pad_32+pad_8);
 		}
 		
-		guiLeftPad.pixelInset = new Rect(pos, pad_32+py, pfX2, size_Pad*1.28F);
+		guiLeftPad.pixelInset = new Rect(pos, pad_32, padThickness, size_Pad*1.28F);
 		// StartMe is called only after pixelInset is set, so each control starts from its final
 		// on-screen rectangle.
 		padLeftPad.StartMe();
 		
 		guiRightPad = (GUITexture)GameObject.Find("RightPad").GetComponent(typeof(GUITexture));
 		padRightPad = (GuiPadHorizontale)GameObject.Find("RightPad").GetComponent(typeof(GuiPadHorizontale));
-		pos = Screen.width - pf - pad_32;
+		pos = Screen.width - padLength - pad_32;
 		if(Config.leftHand)
 		{
 			pos = pad_32;
 		}
 
-		guiRightPad.pixelInset = new Rect(pos, pad_32+py+pad_8, pf, pfX2);
+		guiRightPad.pixelInset = new Rect(pos, pad_32+pad_8, padLength, padThickness);
 		padRightPad.StartMe();
 		
 		// steering
@@ -195,7 +191,7 @@ public class ManageGUI : MonoBehaviour
 			pos = pad_32;
 		}
 		
-		guiSteerPad.pixelInset = new Rect(pos, pad_32+py, size_Pad*1.1F, size_Pad*1.1F);
+		guiSteerPad.pixelInset = new Rect(pos, pad_32, size_Pad*1.1F, size_Pad*1.1F);
 		padSteerPad.StartMe();
 		
 		// Button Break
@@ -203,12 +199,12 @@ public class ManageGUI : MonoBehaviour
 		buttonBreak = (GuiButton)GameObject.Find("BreakButton").GetComponent(typeof(GuiButton));
 		// The brake sits just inboard of the vertical pad, one pad_32 gap past its right edge. In
 		// left-handed mode it is mirrored to the inner side of the pad on the right.
-		pos = pad_32+ pad_8 + pfX2+pad_32;
+		pos = pad_32+ pad_8 + padThickness+pad_32;
 		if(Config.leftHand)
 		{
-			pos = Screen.width - pfX2 - (pad_32+pad_8) -pad_32-size_OneBTX*1.2F;
+			pos = Screen.width - padThickness - (pad_32+pad_8) -pad_32-size_OneBTX*1.2F;
 		}
-		guiBreak.pixelInset = new Rect(pos, pad_32+py, size_OneBTX*1.2F, size_OneBTX*1.2F);
+		guiBreak.pixelInset = new Rect(pos, pad_32, size_OneBTX*1.2F, size_OneBTX*1.2F);
 		buttonBreak.StartMe();
 
 		// Button Map
