@@ -182,7 +182,7 @@ public class PauseGui : MonoBehaviour
 		
 		// The slider is split into thirds: below 1/3 is Low, above 2/3 is High, and the middle
 		// third, edges included, is Normal.
-		if(newQuality < 0.33333334F)
+		if(newQuality < 1.0F/3.0F)
 		{
 			Config.Quality = -1;
 			myQuality.SetQuality(0.0F);
@@ -190,7 +190,7 @@ public class PauseGui : MonoBehaviour
 			PlayerPrefs.Save();
 			textQuality.text = "Quality : Low";
 		}
-		else if(newQuality > 0.6666667F)
+		else if(newQuality > 2.0F/3.0F)
 		{
 			Config.Quality = 1;
 			myQuality.SetQuality(1.0F);
