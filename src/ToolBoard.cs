@@ -26,8 +26,8 @@ public class ToolBoard : MonoBehaviour {
 
 	private Rect rectImgDist;
 	
-	private float fillwaterMax;
-	private float fillwaterMin;
+	private float fillFuelMax;
+	private float fillFuelMin;
 	
 	public float FillFuelCL;
 	
@@ -75,11 +75,11 @@ public class ToolBoard : MonoBehaviour {
 		float sizeLabelX = tailleTexte*6;
 		rectLabelSpeed = new Rect(decDistX,rectImgSpeed.y, sizeLabelX,sizeImgY);
 		
-		fillwaterMax = sizeImgX*0.95703125F;
-		fillwaterMin = sizeImgX*0.2265625F;
+		fillFuelMax = sizeImgX*0.95703125F;
+		fillFuelMin = sizeImgX*0.2265625F;
 		
 		rectTexture = new Rect(0,rectImgSpeed.y+rectImgSpeed.height+4.0F*Config.WidthRatio,sizeImgX,sizeImgY);
-		rectTextureFill = new Rect(rectTexture.x+fillwaterMin,rectTexture.y,0,sizeImgY);
+		rectTextureFill = new Rect(rectTexture.x+fillFuelMin,rectTexture.y,0,sizeImgY);
 		
 		rectImgDist = new Rect(0,rectTexture.y+rectTexture.height+4.0F*Config.WidthRatio,sizeImgX,sizeImgY);
 		rectLabelKm = new Rect(decDistX,rectImgDist.y,sizeLabelX,sizeImgY);
@@ -123,9 +123,9 @@ public class ToolBoard : MonoBehaviour {
 		
 		if(Config.MissionStep != 0)return;
 		
-		// The bar width scales from 0 at empty to the full inner width (fillwaterMax -
-		// fillwaterMin) at 1.0. The fill is drawn first so the gauge frame overlays it.
-		rectTextureFill.width = (fillwaterMax-fillwaterMin)*FillFuelCL;
+		// The bar width scales from 0 at empty to the full inner width (fillFuelMax -
+		// fillFuelMin) at 1.0. The fill is drawn first so the gauge frame overlays it.
+		rectTextureFill.width = (fillFuelMax-fillFuelMin)*FillFuelCL;
 		GUI.DrawTexture(rectTextureFill, JaugeFill);
 		GUI.DrawTexture(rectTexture, JaugeWater);
 		
